@@ -117,7 +117,7 @@ public partial class GameManager : MonoBehaviour {
         pnlDetailAnnTxt171.text = GetDesc("O2GENERATOR_TITLE", string.Empty);
         pnlDetailAnnTxt181.text = GetDesc("PLANTATION_TITLE", string.Empty);
     }
-    public string GetDesc(string label, string id) {
+    public string GetDesc(string label, string id = "") {
         // The lookup key is the language code, an underscore and the label. For example, language
         // "EN" with label "SAVE_GAME" looks up "EN_SAVE_GAME".
         string text = DescriptionScript.getLabel(language + "_" + label);
