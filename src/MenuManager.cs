@@ -21,6 +21,7 @@ public class MenuManager : MonoBehaviour {
     public Button btnPlay;
     public Button btnOptions;
     public Button btnExit;
+    public Button btnSandbox;
     public Button btnShowAch;
     public Button btnLeader;
     public GameObject optionPnl;
@@ -68,8 +69,12 @@ public class MenuManager : MonoBehaviour {
         optionPnl.SetActive(false);
 
         btnPlay = btnPlay.GetComponent<Button>();
+        btnPlay.onClick.AddListener(StartGame);
         btnOptions = btnOptions.GetComponent<Button>();
+        btnOptions.onClick.AddListener(BtnOptionsCLicked);
         btnExit = btnExit.GetComponent<Button>();
+        btnExit.onClick.AddListener(BtnExitCLicked);
+        btnSandbox.onClick.AddListener(SandboxMode);
 
         btnShowAch = btnShowAch.GetComponent<Button>();
         btnShowAch.onClick.AddListener(ShowAchievements);
