@@ -3,14 +3,15 @@ using System.Xml;
 using UnityEngine;
 
 /// <summary>
-/// Reads the plant description once, when constructed. A missing rules.xml throws from
+/// Reads the plant description once, when constructed, from rules.xml in Application.dataPath
+/// ("/" works as the separator on every platform). A missing rules.xml throws from
 /// File.ReadAllText.
 /// </summary>
 public class SettingManager
 {
 	public SettingManager()
 	{
-		string xml = File.ReadAllText(Application.dataPath + "\\rules.xml");
+		string xml = File.ReadAllText(Application.dataPath + "/rules.xml");
 		using (XmlReader xmlReader = XmlReader.Create(new StringReader(xml)))
 		{
 			// Remembers the last matched element so the text node that follows it can be assigned.
