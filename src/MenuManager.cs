@@ -212,13 +212,13 @@ public class MenuManager : MonoBehaviour {
 
     public void ShowAchievements()
     {
-
+        Social.ShowAchievementsUI();
 
     }
 
     public void ShowLeaderBoard()
     {
-
+        Social.ShowLeaderboardUI();
 
     }
 
