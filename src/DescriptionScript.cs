@@ -202,7 +202,7 @@ public class DescriptionScript
                 break;
                 
                 case "TUR":
-                strReturn = "Oyun Bitti! Elektrik tükendi. Elektrik üretim ve tüketin oranlarını takip etmeyi unutmayın.";
+                strReturn = "Oyun Bitti! Havasızlıktan öldünüz. Oksijen seviyesi yüzde 6'nın altına düştü.";
                 break;
         }
         return strReturn;
@@ -218,7 +218,7 @@ public class DescriptionScript
                 break;
                 
                 case "TUR":
-                strReturn = "Oyun Bitti! Elektrik tükendi. Elektrik üretim ve tüketin oranlarını takip etmeyi unutmayın.";
+                strReturn = "Oyun Bitti! Karbondioksit zehirlenmesinden öldünüz. Karbondioksit seviyesi yüzde 15'in üzerine çıktı.";
                 break;
         }
         return strReturn;

@@ -981,10 +981,11 @@ public partial class GameManager : MonoBehaviour {
 
             txtMission.text = GetDesc("SCORE", string.Empty) + ": " + CalculateScore() + " - " + GetDesc("DAY", string.Empty) + ": " + missionDay.ToString() + days;
 
-            // Only PlayerPrefs is written here. The `highScore` field itself is left unchanged.
+            // The field rises with the pref, so a later, lower score never overwrites the best.
             if (CalculateScore() > highScore)
             {
-                PlayerPrefs.SetInt("HIGH_SCORE", CalculateScore());
+                highScore = CalculateScore();
+                PlayerPrefs.SetInt("HIGH_SCORE", highScore);
             }
         }
         else

@@ -420,61 +420,61 @@ public class HullMonitorScript {
 
 	/// <summary>
 	/// Any value at or above maxHealth is clamped to it. The alarm is counted only while the
-	/// section is still damaged. hullDamageExist ends as true only when the section is full.
+	/// section is still damaged. hullDamageExist ends as true only while the section is damaged.
 	/// </summary>
 	private void Alarm5() {
 		GameManager.instance.alarmHullDmg++;
-		GameManager.instance.hullDamageExist = true;
+		GameManager.instance.hullDamageExist = false;
 		if (module5_health >= maxHealth) {
 			module5_health = maxHealth;
 			GameManager.instance.UpdateAnim ("HULLMONITOR5", true);
 			GameManager.instance.alarmHullDmg--;
 		} else {
-			GameManager.instance.hullDamageExist = false;
+			GameManager.instance.hullDamageExist = true;
 		}
 	}
 	private void Alarm4() {
 		GameManager.instance.alarmHullDmg++;
-		GameManager.instance.hullDamageExist = true;
+		GameManager.instance.hullDamageExist = false;
 		if (module4_health >= maxHealth) {
 			module4_health = maxHealth;
 			GameManager.instance.UpdateAnim ("HULLMONITOR4", true);
 			GameManager.instance.alarmHullDmg--;
 		} else {
-			GameManager.instance.hullDamageExist = false;
+			GameManager.instance.hullDamageExist = true;
 		}
 	}
 	private void Alarm3() {
 		GameManager.instance.alarmHullDmg++;
-		GameManager.instance.hullDamageExist = true;
+		GameManager.instance.hullDamageExist = false;
 		if (module3_health >= maxHealth) {
 			module3_health = maxHealth;
 			GameManager.instance.UpdateAnim ("HULLMONITOR3", true);
 			GameManager.instance.alarmHullDmg--;
 		} else {
-			GameManager.instance.hullDamageExist = false;
+			GameManager.instance.hullDamageExist = true;
 		}
 	}
 	private void Alarm2() {
 		GameManager.instance.alarmHullDmg++;
-		GameManager.instance.hullDamageExist = true;
+		GameManager.instance.hullDamageExist = false;
 		if (module2_health >= maxHealth) {
 			module2_health = maxHealth;
 			GameManager.instance.UpdateAnim ("HULLMONITOR2", true);
 			GameManager.instance.alarmHullDmg--;
 		} else {
-			GameManager.instance.hullDamageExist = false;
+			GameManager.instance.hullDamageExist = true;
 		}
 	}
 	private void Alarm1() {
 		GameManager.instance.alarmHullDmg++;
-		GameManager.instance.hullDamageExist = true;
+		GameManager.instance.hullDamageExist = false;
 		if (module1_health >= maxHealth) {
 			module1_health = maxHealth;
 			GameManager.instance.UpdateAnim ("HULLMONITOR1", true);
 			GameManager.instance.alarmHullDmg--;
 		} else {
-			GameManager.instance.hullDamageExist = false;
+			GameManager.instance.hullDamageExist = true;
 		}
 	}
 }

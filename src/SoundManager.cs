@@ -69,12 +69,12 @@ public class SoundManager : MonoBehaviour
 
 	public void PlayAlarm1()
 	{
-		// Sets the flag and volume only and does not start playback. Calling it again while the
-		// flag is set does nothing.
+		// Starts the alarm at the sound level. Calling it again while the flag is set does nothing.
 		if (!this.alarm1On)
 		{
 			this.alarm1On = true;
 			this.alarm1.volume = this.levelSound;
+			this.alarm1.Play();
 		}
 	}
 
