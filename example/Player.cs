@@ -35,26 +35,33 @@ public static class Player
         Frame();
     }
 
-    /// <summary>Runs one command and its frame; false once the player ends.</summary>
+    /// <summary>Runs one command and its frame (a click or slide during it); false once the player ends.</summary>
     public static bool Command(string line)
     {
         string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string what = words.Length > 0 ? words[0] : string.Empty;
         string arg = words.Length > 1 ? words[1] : string.Empty;
         int frames = 1;
+        Action events = null;
         switch (what)
         {
             case "quit":
                 return false;
             case "click":
-                Button button = Live<Button>(arg);
-                if (button != null) button.onClick.Invoke();
-                else Host.Output.WriteLine("no button " + arg);
+                events = () =>
+                {
+                    Button button = Live<Button>(arg);
+                    if (button != null) button.onClick.Invoke();
+                    else Host.Output.WriteLine("no button " + arg);
+                };
                 break;
             case "slide":
-                Slider slider = Live<Slider>(arg);
-                if (slider != null) slider.value = float.Parse(words[2], CultureInfo.InvariantCulture);
-                else Host.Output.WriteLine("no slider " + arg);
+                events = () =>
+                {
+                    Slider slider = Live<Slider>(arg);
+                    if (slider != null) slider.value = float.Parse(words[2], CultureInfo.InvariantCulture);
+                    else Host.Output.WriteLine("no slider " + arg);
+                };
                 break;
             case "key":
                 Host.Press(KeyCode.Escape);
@@ -75,14 +82,14 @@ public static class Player
                 Host.Output.WriteLine("commands: click NAME, slide NAME VALUE, key escape, frames N, show [PREFIX], quit");
                 break;
         }
-        for (int i = 0; i < frames && !Host.QuitRequested; i++) Frame();
+        for (int i = 0; i < frames && !Host.QuitRequested; i++) Frame(i == 0 ? events : null);
         return !Host.QuitRequested;
     }
 
-    static void Frame()
+    static void Frame(Action events = null)
     {
         int scene = Host.Scene;
-        Host.Frame();
+        Host.Frame(events);
         if (Host.Scene != scene) Host.Output.WriteLine("scene: " + Host.Scene);
     }
 

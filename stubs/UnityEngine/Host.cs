@@ -63,14 +63,18 @@ namespace UnityEngine
         /// <summary>The key reads as down during the next frame.</summary>
         public static void Press(KeyCode key) => keysPressed.Add(key);
 
-        /// <summary>One frame: Start where due, Update for each enabled script on an active object, then a pending scene load.</summary>
-        public static void Frame()
+        /// <summary>
+        /// One frame: Start where due, the host's input events (clicks, slides), Update for each
+        /// enabled script on an active object, then a pending scene load.
+        /// </summary>
+        public static void Frame(Action events = null)
         {
             keysDown.Clear();
             keysDown.UnionWith(keysPressed);
             keysPressed.Clear();
             foreach (MonoBehaviour b in Behaviours())
                 if (!b.started && Live(b)) { b.started = true; b.Call("Start"); }
+            events?.Invoke();
             foreach (MonoBehaviour b in Behaviours())
                 if (b.started && Live(b)) b.Call("Update");
             keysDown.Clear();
