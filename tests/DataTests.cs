@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The texts in both languages, the sounds, and rules.xml.</summary>
+public class DataTests : PlayTest
+{
+    static List<string> ShownTexts(string language)
+    {
+        Host.Reset();
+        PlayerPrefs.SetString("LANGUAGE", language);
+        Player.Start();
+        Run("click BtnPlay");
+        List<string> texts = new List<string> { Text("TxtStory") };
+        Run("click BtnStart", "frames 1");
+        for (int i = 1; i <= 18; i++) texts.Add(Text("PnlDetailAnnTxt" + i.ToString("00") + "1"));
+        for (int i = 1; i <= 3; i++) texts.Add(Text("PnlObj" + i + "Txt"));
+        return texts;
+    }
+
+    [Fact]
+    public void EnglishAndTurkishTextsAreShown()
+    {
+        List<string> english = ShownTexts("ENG");
+        List<string> turkish = ShownTexts("TUR");
+        Assert.All(english.Concat(turkish), t => Assert.False(string.IsNullOrWhiteSpace(t)));
+        for (int i = 0; i < english.Count; i++) Assert.NotEqual(english[i], turkish[i]);
+    }
+
+    [Fact]
+    public void ModuleButtonPlaysItsSound()
+    {
+        StartGame();
+        int before = Out.Length;
+        Run("click BtnPowerPlant1");
+        Assert.Contains("sound: warning_efx", Out.Substring(before));
+    }
+
+    [Fact]
+    public void SettingManagerReadsTheRules()
+    {
+        Assert.StartsWith("Generates electricity", new SettingManager().powerPlantDesc);
+    }
+}
