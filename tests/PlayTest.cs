@@ -40,10 +40,14 @@ public abstract class PlayTest
     }
 
     /// <summary>A saved game past the tutorial's question, with the given saved values, started.</summary>
-    protected static void StartSavedGame(params (string key, int value)[] saved)
+    protected static void StartSavedGame(params (string key, object value)[] saved)
     {
         PlayerPrefs.SetInt("STORY_COUNTER", 2);
-        foreach ((string key, int value) in saved) PlayerPrefs.SetInt(key, value);
+        foreach ((string key, object value) in saved)
+        {
+            if (value is float f) PlayerPrefs.SetFloat(key, f);
+            else PlayerPrefs.SetInt(key, (int)value);
+        }
         StartGame();
     }
 
