@@ -26,7 +26,10 @@ public class StartTests : PlayTest
         Run("frames 1");
         Assert.Equal(1, Host.Scene);
         Run("frames 1");
+        Assert.Equal("SCORE: 0 - DAY: 1 (44)", Text("TxtMissionDay"));
         Assert.Equal("2012", Text("TxtPoint"));
+        Assert.Equal("1000", Text("TxtComponent"));
+        Assert.Equal("36000", Text("TxtElectricity"));
     }
 
     [Fact]
