@@ -94,10 +94,13 @@ public static class Player
     }
 
     /// <summary>The component on the active object of that name, without making one.</summary>
-    static T Live<T>(string name) where T : Component, new()
+    static T Live<T>(string name) where T : Component
     {
         foreach (GameObject go in Host.Objects)
-            if (go.name == name && go.activeSelf && Host.Get<T>(go) != null) return Host.Get<T>(go);
+        {
+            T component = go.name == name && go.activeSelf ? Host.Get<T>(go) : null;
+            if (component != null) return component;
+        }
         return null;
     }
 }

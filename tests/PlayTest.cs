@@ -52,7 +52,7 @@ public abstract class PlayTest
     }
 
     protected static T Get<T>(string name) where T : Component =>
-        Host.Get<T>(Host.Objects.First(go => go.name == name && Host.Get<T>(go) != null));
+        Host.Objects.Select(go => go.name == name ? Host.Get<T>(go) : null).First(c => c != null);
 
     protected static string Text(string name) => Get<Text>(name).text;
 
