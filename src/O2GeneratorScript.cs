@@ -30,8 +30,8 @@ public class O2GeneratorScript
         this.mod.stoppable = true;
 
         //Information in Tab 1
-        this.mod.param1 = new string[] { GameManager.instance.GetDesc("3.5f, 5f, 5f, 5f, 5fORY_CONSP", string.Empty), 
-                                        GameManager.instance.GetDesc("-25, -20, -20, -20, -20CTRICITY_CONSP", string.Empty),
+        this.mod.param1 = new string[] { GameManager.instance.GetDesc("MEMORY_CONSP", string.Empty), 
+                                        GameManager.instance.GetDesc("ELECTRICITY_CONSP", string.Empty),
                                         GameManager.instance.GetDesc("POINT_GEN", string.Empty),
                                         string.Empty };
         this.mod.bin1 = new int[] { 1, 1, 1, 0 };

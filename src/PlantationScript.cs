@@ -30,8 +30,8 @@ public class PlantationScript
         this.mod.stoppable = true;
 
         //Information in Tab 1
-        this.mod.param1 = new string[] { GameManager.instance.GetDesc("3f, 4.5f, 4.5f, 4.5f, 4.5fORY_CONSP", string.Empty), 
-                                        GameManager.instance.GetDesc("-30, -25, -25, -25, -25CTRICITY_CONSP", string.Empty),
+        this.mod.param1 = new string[] { GameManager.instance.GetDesc("MEMORY_CONSP", string.Empty), 
+                                        GameManager.instance.GetDesc("ELECTRICITY_CONSP", string.Empty),
                                         GameManager.instance.GetDesc("POINT_GEN", string.Empty),
                                         string.Empty };
         this.mod.bin1 = new int[] { 1, 1, 1, 0 };

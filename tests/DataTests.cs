@@ -16,6 +16,13 @@ public class DataTests : PlayTest
         Run("click BtnStart", "frames 1");
         for (int i = 1; i <= 18; i++) texts.Add(Text("PnlDetailAnnTxt" + i.ToString("00") + "1"));
         for (int i = 1; i <= 3; i++) texts.Add(Text("PnlObj" + i + "Txt"));
+        foreach (string module in new[] { "BtnPlantation", "BtnO2Generator" })
+        {
+            Run("click BtnModule4", "click " + module);
+            texts.Add(Text("PnlDetailStatPnl1Param"));
+            texts.Add(Text("PnlDetailStatPnl2Param"));
+            Run("click PnlDetailBtnClose");
+        }
         return texts;
     }
 
