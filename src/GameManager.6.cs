@@ -291,7 +291,7 @@ public partial class GameManager : MonoBehaviour {
                                 // bands: below 10 uses Icon01, 90 and above uses Icon10. Values
                                 // above 100 still land on Icon10. An unpowered battery shows
                                 // Icon00 instead of a charge band.
-                                chargePercent = ((double)battery1.mod.stored / (double)battery1.mod.capacity[battery1.mod.level - 1] * (10 + battery1.mod.addon1 * battery1.mod.level) / 10) * 100;
+                                chargePercent = ((double)battery1.mod.stored / ((double)battery1.mod.capacity[battery1.mod.level - 1] * (10 + battery1.mod.addon1 * battery1.mod.level) / 10)) * 100;
                                 if (chargePercent < 10) detailStorageImg1.overrideSprite = detailBatteryIcon01;
                                 else if (chargePercent < 20) detailStorageImg1.overrideSprite = detailBatteryIcon02;
                                 else if (chargePercent < 30) detailStorageImg1.overrideSprite = detailBatteryIcon03;
@@ -308,7 +308,7 @@ public partial class GameManager : MonoBehaviour {
                             {
                                 // Battery 2 uses the same banding as battery 1, drawing on its own
                                 // stored amount, level and addon1.
-                                chargePercent = ((double)battery2.mod.stored / (double)battery2.mod.capacity[battery2.mod.level - 1] * (10 + battery2.mod.addon1 * battery2.mod.level) / 10) * 100;
+                                chargePercent = ((double)battery2.mod.stored / ((double)battery2.mod.capacity[battery2.mod.level - 1] * (10 + battery2.mod.addon1 * battery2.mod.level) / 10)) * 100;
                                 if (chargePercent < 10) detailStorageImg2.overrideSprite = detailBatteryIcon01;
                                 else if (chargePercent < 20) detailStorageImg2.overrideSprite = detailBatteryIcon02;
                                 else if (chargePercent < 30) detailStorageImg2.overrideSprite = detailBatteryIcon03;
@@ -325,7 +325,7 @@ public partial class GameManager : MonoBehaviour {
                             {
                                 // Battery 3 uses the same banding as battery 1, drawing on its own
                                 // stored amount, level and addon1.
-                                chargePercent = ((double)battery3.mod.stored / (double)battery3.mod.capacity[battery3.mod.level - 1] * (10 + battery3.mod.addon1 * battery3.mod.level) / 10) * 100;
+                                chargePercent = ((double)battery3.mod.stored / ((double)battery3.mod.capacity[battery3.mod.level - 1] * (10 + battery3.mod.addon1 * battery3.mod.level) / 10)) * 100;
                                 if (chargePercent < 10) detailStorageImg3.overrideSprite = detailBatteryIcon01;
                                 else if (chargePercent < 20) detailStorageImg3.overrideSprite = detailBatteryIcon02;
                                 else if (chargePercent < 30) detailStorageImg3.overrideSprite = detailBatteryIcon03;

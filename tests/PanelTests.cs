@@ -17,7 +17,7 @@ public class PanelTests : PlayTest
         Assert.Equal("33000", Text("DetailStorageTxtX"));
         Assert.Equal("R+100%", Text("DetailStorageTxt1"));
         Assert.Equal("detail_scheme_icon10", Get<Image>("DetailStorageImg1").overrideSprite.name);
-        Assert.Equal("detail_scheme_icon06", Get<Image>("DetailStorageImg2").overrideSprite.name);
+        Assert.Equal("detail_scheme_icon05", Get<Image>("DetailStorageImg2").overrideSprite.name);
     }
 
     [Fact]
