@@ -128,8 +128,10 @@ public class ModuleScript {
 					}else{
 						GameManager.instance.SetDetailReq("This system is fully upgraded",false, false, string.Empty, string.Empty, string.Empty, string.Empty);
 					}
-				} else {
+				} else if (level != 5) {
 					GameManager.instance.SetDetailReq ("Requirement for upgrading to level " + (level + 1), true, false, string.Empty, "System Restart", string.Empty, string.Empty);
+				} else {
+					GameManager.instance.SetDetailReq("This system is fully upgraded",false, false, string.Empty, string.Empty, string.Empty, string.Empty);
 				}
 				SetCurrentStats ();
 				GameManager.instance.SetDetailStat ("Current stats - level " + level.ToString(), bin1, param1, val);
@@ -195,10 +197,8 @@ public class ModuleScript {
 				} else if (busy == 1) {
 					GameManager.instance.SetDetailReq ("Maintenance check requirement", true, false, string.Empty, "Process Completion", string.Empty, string.Empty);
 				} else {
-					// The displayed check cost scales with current reliability, but ActionBtnClick
-					// charges mcheckPoint and the plain duration mcheckTotal. Example: reliability
-					// 60 shows -300 points and mcheckTotal+60 ticks.
-					val = new object[4] {mcheckMemory, -5 * reliability, mcheckComponent, mcheckTotal + reliability};
+					// Shows what ActionBtnClick charges and runs.
+					val = new object[4] {mcheckMemory, mcheckPoint, mcheckComponent, mcheckTotal};
 					GameManager.instance.SetDetailCost ("Cost of maintenance check", val);
 					GameManager.instance.currentDetailAction = "MCHECK";
 				}
@@ -718,12 +718,14 @@ public class ModuleScript {
 	}
 
 	/// <summary>
-	/// Forced shutdown costs nothing up front and follows the normal stop countdown; it is ignored
-	/// while busy or already off.
+	/// Forced shutdown takes the stop's cost without the resource check, so a cancel refunds it and
+	/// completion releases its memory, and follows the normal stop countdown; it is ignored while
+	/// busy or already off.
 	/// </summary>
 	public void ShutDown(){
 		if (busy != 1 && power == 1) {
 			GameManager.instance.ShowMessageBox ("Automatic System Shutdown! " + title + " has been shutdown.", "OK");
+			GameManager.instance.RestoreResources(-stopMemory, -stopPoint, -stopComponent, 0);
 			stopRemain = stopTotal;
 			busy = 1;
 			stopping = 1;

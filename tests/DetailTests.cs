@@ -58,6 +58,8 @@ public class DetailTests : PlayTest
         StartSavedGame(("POWERPLANT1_POWER", 1), ("POWERPLANT1_RELIABILITY", 60));
         Run("click BtnPowerPlant1", "click PnlDetailBtnTab2");
         Assert.Equal("60%", Text("PnlDetailTxtRel"));
+        Assert.Equal("-60", Text("PnlDetailCostVal2"));
+        Assert.Equal("0 MIN 40 SEC", Text("PnlDetailCostVal4"));
         Run("click PnlDetailCostBtn");
         Ticks(42);
         Assert.Equal("Power Plant 1 maintenance check is done |", Text("TxtTitleLog"));
