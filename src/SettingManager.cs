@@ -14,7 +14,7 @@ public class SettingManager
 		string xml = File.ReadAllText(Application.dataPath + "/rules.xml");
 		using (XmlReader xmlReader = XmlReader.Create(new StringReader(xml)))
 		{
-			// Remembers the last matched element so the text node that follows it can be assigned.
+			// Remembers the last element opened so the text node that follows it can be assigned.
 			// If several POWERPLANT_DESC elements exist, the last text wins.
 			string currentfield = "null";
 			while (xmlReader.Read())
@@ -26,6 +26,9 @@ public class SettingManager
 					{
 					case "POWERPLANT_DESC":
 						currentfield = xmlReader.Name;
+						break;
+					default:
+						currentfield = "null";
 						break;
 					}
 					break;

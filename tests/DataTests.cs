@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -48,5 +49,12 @@ public class DataTests : PlayTest
     public void SettingManagerReadsTheRules()
     {
         Assert.StartsWith("Generates electricity", new SettingManager().powerPlantDesc);
+        string rules = Path.Combine(Application.dataPath, "rules.xml"), text = File.ReadAllText(rules);
+        try
+        {
+            File.WriteAllText(rules, text.Replace("</RULES>", "<OTHER>other</OTHER></RULES>"));
+            Assert.StartsWith("Generates electricity", new SettingManager().powerPlantDesc);
+        }
+        finally { File.WriteAllText(rules, text); }
     }
 }
