@@ -82,8 +82,8 @@ public class BatteryScript {
 		if (PlayerPrefs.HasKey (mod.id + key)) {
 			mod.stored = PlayerPrefs.GetInt (mod.id + key);
 		} else {
-			// The first-run charge, 12000, is above the level 1 capacity of 10000.
-			mod.stored = 12000;
+			// The first-run charge is the level 1 capacity, 10000.
+			mod.stored = 10000;
 			PlayerPrefs.SetInt (mod.id + key, mod.stored);
 		}
 
@@ -216,7 +216,7 @@ public class BatteryScript {
 	public void ResetUserData(){
 		mod.level = 1;
 		mod.power = 1;
-		mod.stored = 12000;
+		mod.stored = 10000;
 		mod.reliability = 100;
 		mod.addon1 = 1;
 		mod.addon2 = 0;

@@ -87,7 +87,6 @@ public class LifeSupportScript {
 		if (PlayerPrefs.HasKey (mod.id + key)) {
 			mod.reliability = PlayerPrefs.GetInt (mod.id + key);
 		} else {
-			// The first-run default for reliability is 100, but ResetUserData sets 80.
 			mod.reliability = 100;
 			PlayerPrefs.SetInt (mod.id + key, mod.reliability);
 		}
@@ -188,7 +187,7 @@ public class LifeSupportScript {
 	public void ResetUserData() {
 		mod.level = 1;
 		mod.power = 1;
-		mod.reliability = 80;
+		mod.reliability = 100;
 		mod.busy = 0;
 		mod.upgrading = 0;
 		mod.upgradeRemain = 180;

@@ -29,7 +29,7 @@ public class StartTests : PlayTest
         Assert.Equal("SCORE: 0 - DAY: 1 (44)", Text("TxtMissionDay"));
         Assert.Equal("2012", Text("TxtPoint"));
         Assert.Equal("1000", Text("TxtComponent"));
-        Assert.Equal("36000", Text("TxtElectricity"));
+        Assert.Equal("30000", Text("TxtElectricity"));
     }
 
     [Fact]
