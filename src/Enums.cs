@@ -26,12 +26,7 @@ public class Enums
         BATTERY2,
         BATTERY3,
         BATTERY4,
-        /// <summary>
-        /// HELP = 7 shares its value with BATTERY3, and the members after it continue from 8, so
-        /// COMM equals BATTERY4 and each CRYOCHAMBER number is 4 higher than its chamber number:
-        /// CRYOCHAMBER1 is 11.
-        /// </summary>
-        HELP = 7,
+        HELP,
         COMM,
         RADAR,
         SHIELDMONITOR,
