@@ -718,9 +718,9 @@ public class ModuleScript {
 	}
 
 	/// <summary>
-	/// Forced shutdown takes the stop's cost without the resource check, so a cancel refunds it and
-	/// completion releases its memory, and follows the normal stop countdown; it is ignored while
-	/// busy or already off.
+	/// Forced shutdown takes the stop's cost without the resource check, so that a cancel refunds
+	/// it and completion releases its memory. It follows the normal stop countdown and is ignored
+	/// while busy or already off.
 	/// </summary>
 	public void ShutDown(){
 		if (busy != 1 && power == 1) {
