@@ -82,8 +82,7 @@ public class BatteryScript {
 		if (PlayerPrefs.HasKey (mod.id + key)) {
 			mod.stored = PlayerPrefs.GetInt (mod.id + key);
 		} else {
-			// The first-run charge is the level 1 capacity, 10000.
-			mod.stored = 10000;
+			mod.stored = mod.capacity[0];
 			PlayerPrefs.SetInt (mod.id + key, mod.stored);
 		}
 
@@ -216,7 +215,7 @@ public class BatteryScript {
 	public void ResetUserData(){
 		mod.level = 1;
 		mod.power = 1;
-		mod.stored = 10000;
+		mod.stored = mod.capacity[0];
 		mod.reliability = 100;
 		mod.addon1 = 1;
 		mod.addon2 = 0;
