@@ -70,129 +70,129 @@ public class CryoChamberScript
     {
         // The suffix is reassigned before each field, so every key is mod.id plus the current
         // suffix.
-        string obj = "_LEVEL";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.level = PlayerPrefs.GetInt (mod.id + obj);
+        string key = "_LEVEL";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.level = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             mod.level = 1;
-            PlayerPrefs.SetInt (mod.id + obj, mod.level);
+            PlayerPrefs.SetInt (mod.id + key, mod.level);
         }
-        obj = "_POWER";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.power = PlayerPrefs.GetInt (mod.id + obj);
+        key = "_POWER";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.power = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             mod.power = 1;
-            PlayerPrefs.SetInt (mod.id + obj, mod.power);
+            PlayerPrefs.SetInt (mod.id + key, mod.power);
         }
-        obj = "_HEALTH";
+        key = "_HEALTH";
         // Health is the only field stored as a float; it must stay with GetFloat and SetFloat,
         // because reading a float key with GetInt does not return the stored value.
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.health = PlayerPrefs.GetFloat (mod.id + obj);
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.health = PlayerPrefs.GetFloat (mod.id + key);
         else
         {
             mod.health = 100f;
-            PlayerPrefs.SetFloat (mod.id + obj, mod.health);
+            PlayerPrefs.SetFloat (mod.id + key, mod.health);
         }
-        obj = "_RELIABILITY";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.reliability = PlayerPrefs.GetInt (mod.id + obj);
+        key = "_RELIABILITY";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.reliability = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             mod.reliability = 100;
-            PlayerPrefs.SetInt (mod.id + obj, mod.reliability);
+            PlayerPrefs.SetInt (mod.id + key, mod.reliability);
         }
-        obj = "_BUSY";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.busy = PlayerPrefs.GetInt (mod.id + obj);
+        key = "_BUSY";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.busy = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             mod.busy = 0;
-            PlayerPrefs.SetInt (mod.id + obj, mod.busy);
+            PlayerPrefs.SetInt (mod.id + key, mod.busy);
         }
-        obj = "_UPGRADING";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.upgrading = PlayerPrefs.GetInt (mod.id + obj);
+        key = "_UPGRADING";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.upgrading = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             mod.upgrading = 0;
-            PlayerPrefs.SetInt (mod.id + obj, mod.upgrading);
+            PlayerPrefs.SetInt (mod.id + key, mod.upgrading);
         }
-        obj = "_UPGRADE_COST_REMAIN";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.upgradeRemain = PlayerPrefs.GetInt (mod.id + obj);
+        key = "_UPGRADE_COST_REMAIN";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.upgradeRemain = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             // A new chamber starts with 180 remaining on its upgrade cost, not 0; ResetUserData
             // and this default must stay the same.
             mod.upgradeRemain = 180;
-            PlayerPrefs.SetInt (mod.id + obj, mod.upgradeRemain);
+            PlayerPrefs.SetInt (mod.id + key, mod.upgradeRemain);
         }
-        obj = "_MCHECKING";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.mchecking = PlayerPrefs.GetInt (mod.id + obj);
+        key = "_MCHECKING";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.mchecking = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             mod.mchecking = 0;
-            PlayerPrefs.SetInt (mod.id + obj, mod.mchecking);
+            PlayerPrefs.SetInt (mod.id + key, mod.mchecking);
         }
-        obj = "_MCHECK_COST_REMAIN";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.mcheckRemain = PlayerPrefs.GetInt (mod.id + obj);
+        key = "_MCHECK_COST_REMAIN";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.mcheckRemain = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             mod.mcheckRemain = 0;
-            PlayerPrefs.SetInt (mod.id + obj, mod.mcheckRemain);
+            PlayerPrefs.SetInt (mod.id + key, mod.mcheckRemain);
         }
-        obj = "_REPAIRING";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.repairing = PlayerPrefs.GetInt (mod.id + obj);
+        key = "_REPAIRING";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.repairing = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             mod.repairing = 0;
-            PlayerPrefs.SetInt (mod.id + obj, mod.repairing);
+            PlayerPrefs.SetInt (mod.id + key, mod.repairing);
         }
-        obj = "_REPAIR_COST_REMAIN";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.repairRemain = PlayerPrefs.GetInt (mod.id + obj);
+        key = "_REPAIR_COST_REMAIN";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.repairRemain = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             mod.repairRemain = 0;
-            PlayerPrefs.SetInt (mod.id + obj, mod.repairRemain);
+            PlayerPrefs.SetInt (mod.id + key, mod.repairRemain);
         }
-        obj = "_STARTING";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.starting = PlayerPrefs.GetInt (mod.id + obj);
+        key = "_STARTING";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.starting = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             mod.starting = 0;
-            PlayerPrefs.SetInt (mod.id + obj, mod.starting);
+            PlayerPrefs.SetInt (mod.id + key, mod.starting);
         }
-        obj = "_START_COST_REMAIN";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.startRemain = PlayerPrefs.GetInt (mod.id + obj);
+        key = "_START_COST_REMAIN";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.startRemain = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             mod.startRemain = 0;
-            PlayerPrefs.SetInt (mod.id + obj, mod.startRemain);
+            PlayerPrefs.SetInt (mod.id + key, mod.startRemain);
         }
-        obj = "_STOPPING";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.stopping = PlayerPrefs.GetInt (mod.id + obj);
+        key = "_STOPPING";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.stopping = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             mod.stopping = 0;
-            PlayerPrefs.SetInt (mod.id + obj, mod.stopping);
+            PlayerPrefs.SetInt (mod.id + key, mod.stopping);
         }
-        obj = "_STOP_COST_REMAIN";
-        if (PlayerPrefs.HasKey (mod.id + obj))
-            mod.stopRemain = PlayerPrefs.GetInt (mod.id + obj);
+        key = "_STOP_COST_REMAIN";
+        if (PlayerPrefs.HasKey (mod.id + key))
+            mod.stopRemain = PlayerPrefs.GetInt (mod.id + key);
         else
         {
             mod.stopRemain = 0;
-            PlayerPrefs.SetInt (mod.id + obj, mod.stopRemain);
+            PlayerPrefs.SetInt (mod.id + key, mod.stopRemain);
         }
     }
 

@@ -180,7 +180,7 @@ public partial class GameManager : MonoBehaviour {
 		case 4:
 			animSwPlantation = animPlantation.GetBool("On");
 			animSwO2Generator = animO2Generator.GetBool("On");
-			animSwCO2Claimer = animCO2Claimer.GetBool("On");
+			animSwCO2Reclaimer = animCO2Reclaimer.GetBool("On");
 			break;
 
 		}
@@ -226,7 +226,7 @@ public partial class GameManager : MonoBehaviour {
 		case 4:
 			animPlantation.SetBool("On", animSwPlantation);
 			animO2Generator.SetBool("On", animSwO2Generator);
-			animCO2Claimer.SetBool("On", animSwCO2Claimer);
+			animCO2Reclaimer.SetBool("On", animSwCO2Reclaimer);
 			break;
 
 		}
@@ -351,8 +351,8 @@ public partial class GameManager : MonoBehaviour {
 
 		///CO2 Reclaimer
 		case "CO2RECLAIMER":
-			animSwCO2Claimer = state;
-			animCO2Claimer.SetBool("On", animSwCO2Claimer);
+			animSwCO2Reclaimer = state;
+			animCO2Reclaimer.SetBool("On", animSwCO2Reclaimer);
 			break;
 		}
 	}

@@ -125,9 +125,9 @@ public partial class GameManager : MonoBehaviour {
 		co2Reclaimer = new CO2ReclaimerScript ();
 		animPlantation = btnPlantation.GetComponent<Animator>(); 
 		animO2Generator = btnO2Generator.GetComponent<Animator>(); 
-		// This field is named animCO2Claimer while its button is BtnCO2Reclaimer. Search for both
+		// This field is named animCO2Reclaimer while its button is BtnCO2Reclaimer. Search for both
 		// spellings when renaming.
-		animCO2Claimer = btnCO2Reclaimer.GetComponent<Animator>(); 
+		animCO2Reclaimer = btnCO2Reclaimer.GetComponent<Animator>(); 
 		btnPlantation.onClick.AddListener(BtnPlantationClick); btnO2Generator.onClick.AddListener(BtnO2GeneratorClick); btnCO2Reclaimer.onClick.AddListener(BtnCo2ReclaimerClick);
 
 		//Indicator imgs
@@ -409,7 +409,7 @@ public partial class GameManager : MonoBehaviour {
 		pnlDetailPlantationSlider = GameObject.Find("PnlDetailPlantationSlider").GetComponent<Slider>();
 		// The slider value is thrown away. ChangePlantationOutput has to read the slider itself,
 		// so the handler gets no number from the event.
-		pnlDetailPlantationSlider.onValueChanged.AddListener((float GG)=>ChangePlantationOutput());
+		pnlDetailPlantationSlider.onValueChanged.AddListener((float value)=>ChangePlantationOutput());
 
 		pnlDetailO2GeneratorImg = GameObject.Find("PnlDetailO2GeneratorImg").GetComponent<Image>();
 		pnlDetailO2GeneratorTxt0 = GameObject.Find("PnlDetailO2GeneratorTxt0").GetComponent<Text>();
@@ -419,7 +419,7 @@ public partial class GameManager : MonoBehaviour {
 		pnlDetailO2GeneratorSlider = GameObject.Find("PnlDetailO2GeneratorSlider").GetComponent<Slider>();
 		// As with the plantation slider, the float is ignored and the handler reads the slider
 		// itself.
-		pnlDetailO2GeneratorSlider.onValueChanged.AddListener((float GG)=>ChangeO2GeneratorOutput());
+		pnlDetailO2GeneratorSlider.onValueChanged.AddListener((float value)=>ChangeO2GeneratorOutput());
 
 		pnlDetailCO2ReclaimerImg= GameObject.Find("PnlDetailCO2ReclaimerImg").GetComponent<Image>();
 		pnlDetailCO2ReclaimerTxt0= GameObject.Find("PnlDetailCO2ReclaimerTxt0").GetComponent<Text>();
@@ -429,7 +429,7 @@ public partial class GameManager : MonoBehaviour {
 		pnlDetailCO2ReclaimerSlider = GameObject.Find("PnlDetailCO2ReclaimerSlider").GetComponent<Slider>();
 		// As with the plantation slider, the float is ignored and the handler reads the slider
 		// itself.
-		pnlDetailCO2ReclaimerSlider.onValueChanged.AddListener((float GG)=>ChangeCO2ReclaimerOutput());
+		pnlDetailCO2ReclaimerSlider.onValueChanged.AddListener((float value)=>ChangeCO2ReclaimerOutput());
 
 
 		//Ann panels
@@ -462,8 +462,8 @@ public partial class GameManager : MonoBehaviour {
 		// themselves.
 		sliderOptionSound = GameObject.Find("SliderSound").GetComponent<Slider>();
 		sliderOptionMusic = GameObject.Find("SliderMusic").GetComponent<Slider>();
-		sliderOptionSound.onValueChanged.AddListener((float G)=> SoundSettingChange() );
-		sliderOptionMusic.onValueChanged.AddListener((float G)=> MusicSettingChange() );
+		sliderOptionSound.onValueChanged.AddListener((float value)=> SoundSettingChange() );
+		sliderOptionMusic.onValueChanged.AddListener((float value)=> MusicSettingChange() );
 		btnOptionClose.onClick.AddListener(CloseOptionWindow); 
 		// The game-over screen's BtnOver below reuses BackToTheMainMenu, so changing that method
 		// affects both this screen and the options panel.

@@ -130,7 +130,7 @@ public partial class GameManager : MonoBehaviour {
 	private bool animSwHullMonitor5 = false;
 
 	private bool animSwLifeSupport = false;
-	private bool animSwCO2Claimer = false;
+	private bool animSwCO2Reclaimer = false;
 	private bool animSwO2Generator = false;
 	private bool animSwPlantation = false;
 
@@ -242,7 +242,7 @@ public partial class GameManager : MonoBehaviour {
 	
 	private Animator animLifeSupport;
 	private Animator animPlantation;
-	private Animator animCO2Claimer;
+	private Animator animCO2Reclaimer;
 	private Animator animO2Generator;
 
 	// game elements

@@ -97,25 +97,25 @@ public class SoundManager : MonoBehaviour
 	/// </summary>
 	public void LoadSoundSettings()
 	{
-		string postfix = "LEVEL_SOUND";
-		if (PlayerPrefs.HasKey(postfix))
+		string key = "LEVEL_SOUND";
+		if (PlayerPrefs.HasKey(key))
 		{
-			this.levelSound = PlayerPrefs.GetFloat(postfix);
+			this.levelSound = PlayerPrefs.GetFloat(key);
 		}
 		else
 		{
 			this.levelSound = 0.4f;
-			PlayerPrefs.SetFloat(postfix, this.levelSound);
+			PlayerPrefs.SetFloat(key, this.levelSound);
 		}
-		postfix = "LEVEL_MUSIC";
-		if (PlayerPrefs.HasKey(postfix))
+		key = "LEVEL_MUSIC";
+		if (PlayerPrefs.HasKey(key))
 		{
-			this.levelMusic = PlayerPrefs.GetFloat(postfix);
+			this.levelMusic = PlayerPrefs.GetFloat(key);
 		}
 		else
 		{
 			this.levelMusic = 0.7f;
-			PlayerPrefs.SetFloat(postfix, this.levelMusic);
+			PlayerPrefs.SetFloat(key, this.levelMusic);
 		}
 	}
 
