@@ -133,7 +133,7 @@ public partial class GameManager : MonoBehaviour
     {
         // total must be non-zero, otherwise the float division yields NaN or infinity for the fill
         // amount. Example: total 120, remain 30 gives 0.75.
-        float progress = (float)(total - remain) / (float)total;
+        float progress = (float)(total - remain) / total;
         // min is in whole minutes and the leftover seconds stay in remain, which is passed whole.
         int min = remain / 60;
         pnlDetailProgVal.text = DescriptionScript.getTimeProgress(min, remain);
@@ -546,17 +546,17 @@ public partial class GameManager : MonoBehaviour
                     // below zero from 1.
                     if (oxygen < 1500 || carbondioxide > 1000 || food == 0)
                     {
-                        int dmg = 0 + UnityEngine.Random.Range(0, 2);
+                        int dmg = UnityEngine.Random.Range(0, 2);
                         if (cryoChamber1.mod.health > 0)
                         {
                             cryoChamber1.mod.health = cryoChamber1.mod.health - dmg;
                         }
-                        dmg = 0 + UnityEngine.Random.Range(0, 2);
+                        dmg = UnityEngine.Random.Range(0, 2);
                         if (cryoChamber2.mod.health > 0)
                         {
                             cryoChamber2.mod.health = cryoChamber2.mod.health - dmg;
                         }
-                        dmg = 0 + UnityEngine.Random.Range(0, 2);
+                        dmg = UnityEngine.Random.Range(0, 2);
                         if (cryoChamber3.mod.health > 0)
                         {
                             cryoChamber3.mod.health = cryoChamber3.mod.health - dmg;
@@ -620,9 +620,8 @@ public partial class GameManager : MonoBehaviour
                 // When electricityGen is negative, electricity / electricityGen is zero or
                 // negative, so the alarm sounds only while the remaining days outweigh the time
                 // the stored charge lasts. Example: finalDay 50, missionDay 40, electricity 500,
-                // electricityGen -10 gives 10 + (-5) = 5, so the alarm sounds. The operands' types
-                // are not shown here, so whether that division truncates cannot be read from this
-                // code.
+                // electricityGen -10 gives 10 + (-5) = 5, so the alarm sounds. Both operands are
+                // ints, so the division truncates.
                 secPoints = finalDay - missionDay + electricity / electricityGen / 10;
             }
             else { secPoints = 0; }
@@ -650,7 +649,7 @@ public partial class GameManager : MonoBehaviour
             // most one module with about a 1 in 80 chance per case. The cases gated on missionDay
             // do nothing before their day.
             int rand = 1 + UnityEngine.Random.Range(0, 80);
-            int reliabilityAdd;
+            int damage;
             switch (rand)
             {
                 case 4:
@@ -658,44 +657,44 @@ public partial class GameManager : MonoBehaviour
                     // difficultyMultiplier .. 5 - level + difficultyMultiplier. If level is 6 or
                     // more, the upper bound is at or below the lower bound and Unity returns the
                     // lower bound.
-                    reliabilityAdd = UnityEngine.Random.Range(difficultyMultiplier, 6 - powerPlant1.mod.level + difficultyMultiplier);
-                    powerPlant1.mod.UpdateReliability(reliabilityAdd);
+                    damage = UnityEngine.Random.Range(difficultyMultiplier, 6 - powerPlant1.mod.level + difficultyMultiplier);
+                    powerPlant1.mod.UpdateReliability(damage);
                     break;
                 case 8:
-                    reliabilityAdd = UnityEngine.Random.Range(difficultyMultiplier, 6 - powerPlant2.mod.level + difficultyMultiplier);
-                    powerPlant2.mod.UpdateReliability(reliabilityAdd);
+                    damage = UnityEngine.Random.Range(difficultyMultiplier, 6 - powerPlant2.mod.level + difficultyMultiplier);
+                    powerPlant2.mod.UpdateReliability(damage);
                     break;
                 case 12:
-                    reliabilityAdd = UnityEngine.Random.Range(difficultyMultiplier, 6 - powerdist.mod.level + difficultyMultiplier);
-                    powerdist.mod.UpdateReliability(reliabilityAdd);
+                    damage = UnityEngine.Random.Range(difficultyMultiplier, 6 - powerdist.mod.level + difficultyMultiplier);
+                    powerdist.mod.UpdateReliability(damage);
                     break;
                 case 16:
                     // Battery damage is reduced by the storage controller's level, and only while
                     // it is powered (power 1).
-                    reliabilityAdd = UnityEngine.Random.Range(difficultyMultiplier, 6 - storageControl.mod.level * storageControl.mod.power + difficultyMultiplier);
-                    battery1.mod.UpdateReliability(reliabilityAdd);
+                    damage = UnityEngine.Random.Range(difficultyMultiplier, 6 - storageControl.mod.level * storageControl.mod.power + difficultyMultiplier);
+                    battery1.mod.UpdateReliability(damage);
                     break;
                 case 20:
-                    reliabilityAdd = UnityEngine.Random.Range(difficultyMultiplier, 6 - storageControl.mod.level * storageControl.mod.power + difficultyMultiplier);
-                    battery2.mod.UpdateReliability(reliabilityAdd);
+                    damage = UnityEngine.Random.Range(difficultyMultiplier, 6 - storageControl.mod.level * storageControl.mod.power + difficultyMultiplier);
+                    battery2.mod.UpdateReliability(damage);
                     break;
                 case 24:
-                    reliabilityAdd = UnityEngine.Random.Range(difficultyMultiplier, 6 - storageControl.mod.level * storageControl.mod.power + difficultyMultiplier);
-                    battery3.mod.UpdateReliability(reliabilityAdd);
+                    damage = UnityEngine.Random.Range(difficultyMultiplier, 6 - storageControl.mod.level * storageControl.mod.power + difficultyMultiplier);
+                    battery3.mod.UpdateReliability(damage);
                     break;
                 case 28:
-                    reliabilityAdd = UnityEngine.Random.Range(difficultyMultiplier, 6 - storageControl.mod.level * storageControl.mod.power + difficultyMultiplier);
-                    storageControl.mod.UpdateReliability(reliabilityAdd);
+                    damage = UnityEngine.Random.Range(difficultyMultiplier, 6 - storageControl.mod.level * storageControl.mod.power + difficultyMultiplier);
+                    storageControl.mod.UpdateReliability(damage);
                     break;
                 case 32:
-                    reliabilityAdd = UnityEngine.Random.Range(0, 6 - bioMonitor.mod.level * bioMonitor.mod.power + difficultyMultiplier);
-                    bioMonitor.mod.UpdateReliability(reliabilityAdd);
+                    damage = UnityEngine.Random.Range(0, 6 - bioMonitor.mod.level * bioMonitor.mod.power + difficultyMultiplier);
+                    bioMonitor.mod.UpdateReliability(damage);
                     break;
                 case 36:
                     if (missionDay > 18)
                     {
-                        reliabilityAdd = UnityEngine.Random.Range(0, 6 - hullMonitor.mod.level * hullMonitor.mod.power + difficultyMultiplier);
-                        hullMonitor.mod.UpdateReliability(reliabilityAdd);
+                        damage = UnityEngine.Random.Range(0, 6 - hullMonitor.mod.level * hullMonitor.mod.power + difficultyMultiplier);
+                        hullMonitor.mod.UpdateReliability(damage);
                     }
                     break;
                 case 40:
@@ -703,48 +702,48 @@ public partial class GameManager : MonoBehaviour
                     {
                         // Here the difficulty multiplies the range instead of being added to it.
                         // The result goes to hull module health, not reliability.
-                        reliabilityAdd = UnityEngine.Random.Range(0, (6 - hullMonitor.mod.level * hullMonitor.mod.power) * difficultyMultiplier);
-                        hullMonitor.UpdateModuleHealth(reliabilityAdd);
+                        damage = UnityEngine.Random.Range(0, (6 - hullMonitor.mod.level * hullMonitor.mod.power) * difficultyMultiplier);
+                        hullMonitor.UpdateModuleHealth(damage);
                     }
                     break;
                 case 43:
                     if (missionDay > 12)
                     {
-                        reliabilityAdd = UnityEngine.Random.Range(0, 6 - lifeSupport.mod.level * lifeSupport.mod.power + difficultyMultiplier);
+                        damage = UnityEngine.Random.Range(0, 6 - lifeSupport.mod.level * lifeSupport.mod.power + difficultyMultiplier);
                         // Cryo chamber reliability damage is mitigated by the life support level
                         // and power, not by the chamber's own level.
-                        cryoChamber1.mod.UpdateReliability(reliabilityAdd);
+                        cryoChamber1.mod.UpdateReliability(damage);
                     }
                     break;
                 case 48:
                     if (missionDay > 14)
                     {
-                        reliabilityAdd = UnityEngine.Random.Range(0, 6 - lifeSupport.mod.level * lifeSupport.mod.power + difficultyMultiplier);
-                        cryoChamber2.mod.UpdateReliability(reliabilityAdd);
+                        damage = UnityEngine.Random.Range(0, 6 - lifeSupport.mod.level * lifeSupport.mod.power + difficultyMultiplier);
+                        cryoChamber2.mod.UpdateReliability(damage);
                     }
                     break;
                 case 52:
                     if (missionDay > 16)
                     {
-                        reliabilityAdd = UnityEngine.Random.Range(0, 6 - lifeSupport.mod.level * lifeSupport.mod.power + difficultyMultiplier);
-                        cryoChamber3.mod.UpdateReliability(reliabilityAdd);
+                        damage = UnityEngine.Random.Range(0, 6 - lifeSupport.mod.level * lifeSupport.mod.power + difficultyMultiplier);
+                        cryoChamber3.mod.UpdateReliability(damage);
                     }
                     break;
                 case 56:
-                    reliabilityAdd = UnityEngine.Random.Range(0, 6 - lifeSupport.mod.level * lifeSupport.mod.power + difficultyMultiplier);
-                    lifeSupport.mod.UpdateReliability(reliabilityAdd);
+                    damage = UnityEngine.Random.Range(0, 6 - lifeSupport.mod.level * lifeSupport.mod.power + difficultyMultiplier);
+                    lifeSupport.mod.UpdateReliability(damage);
                     break;
                 case 60:
-                    reliabilityAdd = UnityEngine.Random.Range(difficultyMultiplier, 6 - bioMonitor.mod.level * bioMonitor.mod.power + difficultyMultiplier);
-                    plantation.mod.UpdateReliability(reliabilityAdd);
+                    damage = UnityEngine.Random.Range(difficultyMultiplier, 6 - bioMonitor.mod.level * bioMonitor.mod.power + difficultyMultiplier);
+                    plantation.mod.UpdateReliability(damage);
                     break;
                 case 64:
-                    reliabilityAdd = UnityEngine.Random.Range(difficultyMultiplier, 6 - bioMonitor.mod.level * bioMonitor.mod.power + difficultyMultiplier);
-                    o2Generator.mod.UpdateReliability(reliabilityAdd);
+                    damage = UnityEngine.Random.Range(difficultyMultiplier, 6 - bioMonitor.mod.level * bioMonitor.mod.power + difficultyMultiplier);
+                    o2Generator.mod.UpdateReliability(damage);
                     break;
                 case 68:
-                    reliabilityAdd = UnityEngine.Random.Range(difficultyMultiplier, 6 - bioMonitor.mod.level * bioMonitor.mod.power + difficultyMultiplier);
-                    co2Reclaimer.mod.UpdateReliability(reliabilityAdd);
+                    damage = UnityEngine.Random.Range(difficultyMultiplier, 6 - bioMonitor.mod.level * bioMonitor.mod.power + difficultyMultiplier);
+                    co2Reclaimer.mod.UpdateReliability(damage);
                     break;
             }
         }

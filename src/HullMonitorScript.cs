@@ -118,7 +118,7 @@ public class HullMonitorScript {
 		if (PlayerPrefs.HasKey (mod.id + key)) {
 			module1_health = PlayerPrefs.GetInt (mod.id + key);
 		} else {
-			module1_health = 5000; 
+			module1_health = maxHealth; 
 			PlayerPrefs.SetInt (mod.id + key, module1_health);
 		}
 
@@ -126,7 +126,7 @@ public class HullMonitorScript {
 		if (PlayerPrefs.HasKey (mod.id + key)) {
 			module2_health = PlayerPrefs.GetInt (mod.id + key);
 		} else {
-			module2_health = 5000; 
+			module2_health = maxHealth; 
 			PlayerPrefs.SetInt (mod.id + key, module2_health);
 		}
 
@@ -134,7 +134,7 @@ public class HullMonitorScript {
 		if (PlayerPrefs.HasKey (mod.id + key)) {
 			module3_health = PlayerPrefs.GetInt (mod.id + key);
 		} else {
-			module3_health = 5000; 
+			module3_health = maxHealth; 
 			PlayerPrefs.SetInt (mod.id + key, module3_health);
 		}
 
@@ -142,7 +142,7 @@ public class HullMonitorScript {
 		if (PlayerPrefs.HasKey (mod.id + key)) {
 			module4_health = PlayerPrefs.GetInt (mod.id + key);
 		} else {
-			module4_health = 5000; 
+			module4_health = maxHealth; 
 			PlayerPrefs.SetInt (mod.id + key, module4_health);
 		}
 
@@ -150,7 +150,7 @@ public class HullMonitorScript {
 		if (PlayerPrefs.HasKey (mod.id + key)) {
 			module5_health = PlayerPrefs.GetInt (mod.id + key);
 		} else {
-			module5_health = 5000;
+			module5_health = maxHealth;
 			PlayerPrefs.SetInt (mod.id + key, module5_health);
 		}
 
@@ -253,11 +253,11 @@ public class HullMonitorScript {
 		mod.power = 1;
 		mod.reliability = 100;
 		repairPoint = 0;
-		module1_health = 5000; 
-		module2_health = 5000; 
-		module3_health = 5000; 
-		module4_health = 5000; 
-		module5_health = 5000;
+		module1_health = maxHealth; 
+		module2_health = maxHealth; 
+		module3_health = maxHealth; 
+		module4_health = maxHealth; 
+		module5_health = maxHealth;
 		mod.busy = 0;
 		mod.upgrading = 0;
 		mod.upgradeRemain = 180;
@@ -299,14 +299,14 @@ public class HullMonitorScript {
 	}
 
 	/// <summary>
-	/// rand is unboxed to int, so any other boxed type throws; for example, 3 gives 300 damage to
-	/// one section chosen at random.
+	/// Each point of damage takes 100 health; for example, 3 gives 300 damage to one section
+	/// chosen at random.
 	/// </summary>
-	public void UpdateModuleHealth(object rand) {
+	public void UpdateModuleHealth(int damage) {
 		// The int overload of Random.Range excludes the upper bound, so the result is 0 to 4,
 		// matching the five cases.
 		int moduleID = Random.Range (0, 5);
-		int damagePoint = 100 * (int)rand;
+		int damagePoint = 100 * damage;
 
 		switch (moduleID) {
 		case 0:

@@ -387,11 +387,9 @@ public class ModuleScript {
 	/// Its countdown is loaded from the total, and CancelBtnClick refunds the same amounts.
 	/// </summary>
 	public void ActionBtnClick(){
-		bool a;
 		switch (GameManager.instance.currentDetailAction) {
 		case "UPGRADE":
-			a = GameManager.instance.CheckResourceAvailibility(upgradeMemory[level-1], upgradePoint[level-1], upgradeComponent[level-1], 0);
-			if (a){
+			if (GameManager.instance.CheckResourceAvailibility(upgradeMemory[level-1], upgradePoint[level-1], upgradeComponent[level-1], 0)){
 				upgradeRemain = upgradeTotal[level-1];
 				busy = 1;
 				upgrading = 1;
@@ -399,8 +397,7 @@ public class ModuleScript {
 			}
 			break;
 		case "REPAIR":
-			a = GameManager.instance.CheckResourceAvailibility(repairMemory, repairPoint, repairComponent, 0);
-			if (a){
+			if (GameManager.instance.CheckResourceAvailibility(repairMemory, repairPoint, repairComponent, 0)){
 				repairRemain = repairTotal;
 				busy = 1;
 				repairing = 1;
@@ -408,8 +405,7 @@ public class ModuleScript {
 			}
 			break;
 		case "MCHECK":
-			a = GameManager.instance.CheckResourceAvailibility(mcheckMemory, mcheckPoint, mcheckComponent, 0);
-			if (a){
+			if (GameManager.instance.CheckResourceAvailibility(mcheckMemory, mcheckPoint, mcheckComponent, 0)){
 				mcheckRemain = mcheckTotal;
 				busy = 1;
 				mchecking = 1;
@@ -417,8 +413,7 @@ public class ModuleScript {
 			}
 			break;
 		case "STOP":
-			a = GameManager.instance.CheckResourceAvailibility(stopMemory, stopPoint, stopComponent, 0);
-			if (a){
+			if (GameManager.instance.CheckResourceAvailibility(stopMemory, stopPoint, stopComponent, 0)){
 				stopRemain = stopTotal;
 				busy = 1;
 				stopping = 1;
@@ -426,8 +421,7 @@ public class ModuleScript {
 			}
 			break;
 		case "START":
-			a = GameManager.instance.CheckResourceAvailibility(startMemory, startPoint, startComponent, 0);
-			if (a){
+			if (GameManager.instance.CheckResourceAvailibility(startMemory, startPoint, startComponent, 0)){
 				startRemain = startTotal;
 				busy = 1;
 				starting = 1;
@@ -687,12 +681,12 @@ public class ModuleScript {
 	}
 
 	/// <summary>
-	/// rand must box an int or the cast throws. Wear applies only while running and idle. A
-	/// negative value raises reliability, and the result is clamped to the cap.
+	/// Wear applies only while running and idle. A negative damage raises reliability, and the
+	/// result is clamped to the cap.
 	/// </summary>
-	public void UpdateReliability(object rand){
+	public void UpdateReliability(int damage){
 		if (busy != 1 && reliability != 0 && power == 1) {
-			reliability -= (int)rand;
+			reliability -= damage;
 			if (reliability > (100 + addon2 * level * 20)) {
 				reliability = 100 + addon2 * level * 20;
 			}
