@@ -291,7 +291,7 @@ public partial class GameManager : MonoBehaviour {
                                 // bands: below 10 uses Icon01, 90 and above uses Icon10. Values
                                 // above 100 still land on Icon10. An unpowered battery shows
                                 // Icon00 instead of a charge band.
-                                chargePercent = ((double)battery1.mod.stored / ((double)battery1.mod.capacity[battery1.mod.level - 1] * (10 + battery1.mod.addon1 * battery1.mod.level) / 10)) * 100;
+                                chargePercent = (battery1.mod.stored / ((double)battery1.mod.capacity[battery1.mod.level - 1] * (10 + battery1.mod.addon1 * battery1.mod.level) / 10)) * 100;
                                 if (chargePercent < 10) detailStorageImg1.overrideSprite = detailBatteryIcon01;
                                 else if (chargePercent < 20) detailStorageImg1.overrideSprite = detailBatteryIcon02;
                                 else if (chargePercent < 30) detailStorageImg1.overrideSprite = detailBatteryIcon03;
@@ -308,7 +308,7 @@ public partial class GameManager : MonoBehaviour {
                             {
                                 // Battery 2 uses the same banding as battery 1, drawing on its own
                                 // stored amount, level and addon1.
-                                chargePercent = ((double)battery2.mod.stored / ((double)battery2.mod.capacity[battery2.mod.level - 1] * (10 + battery2.mod.addon1 * battery2.mod.level) / 10)) * 100;
+                                chargePercent = (battery2.mod.stored / ((double)battery2.mod.capacity[battery2.mod.level - 1] * (10 + battery2.mod.addon1 * battery2.mod.level) / 10)) * 100;
                                 if (chargePercent < 10) detailStorageImg2.overrideSprite = detailBatteryIcon01;
                                 else if (chargePercent < 20) detailStorageImg2.overrideSprite = detailBatteryIcon02;
                                 else if (chargePercent < 30) detailStorageImg2.overrideSprite = detailBatteryIcon03;
@@ -325,7 +325,7 @@ public partial class GameManager : MonoBehaviour {
                             {
                                 // Battery 3 uses the same banding as battery 1, drawing on its own
                                 // stored amount, level and addon1.
-                                chargePercent = ((double)battery3.mod.stored / ((double)battery3.mod.capacity[battery3.mod.level - 1] * (10 + battery3.mod.addon1 * battery3.mod.level) / 10)) * 100;
+                                chargePercent = (battery3.mod.stored / ((double)battery3.mod.capacity[battery3.mod.level - 1] * (10 + battery3.mod.addon1 * battery3.mod.level) / 10)) * 100;
                                 if (chargePercent < 10) detailStorageImg3.overrideSprite = detailBatteryIcon01;
                                 else if (chargePercent < 20) detailStorageImg3.overrideSprite = detailBatteryIcon02;
                                 else if (chargePercent < 30) detailStorageImg3.overrideSprite = detailBatteryIcon03;
@@ -388,12 +388,12 @@ public partial class GameManager : MonoBehaviour {
                         // Oxygen, CO2 and food are held on a 0..10000 scale. Dividing by 10000
                         // gives the bar fill, and dividing by 100 gives the percent text. For
                         // example, 5000 shows a half bar and "50.00%".
-                        detailBioMonitorOxygenImg.fillAmount = (float)oxygen / 10000;
-                        detailBioMonitorCarbonImg.fillAmount = (float)carbondioxide / 10000;
-                        detailBioMonitorFoodImg.fillAmount = (float)food / 10000;
-                        detailBioMonitorOxygenTxt.text = ((float)oxygen / 100).ToString("F") + "%";
-                        detailBioMonitorCarbonTxt.text = ((float)carbondioxide / 100).ToString("F") + "%";
-                        detailBioMonitorFoodTxt.text = ((float)food / 100).ToString("F") + "%";
+                        detailBioMonitorOxygenImg.fillAmount = oxygen / 10000;
+                        detailBioMonitorCarbonImg.fillAmount = carbondioxide / 10000;
+                        detailBioMonitorFoodImg.fillAmount = food / 10000;
+                        detailBioMonitorOxygenTxt.text = (oxygen / 100).ToString("F") + "%";
+                        detailBioMonitorCarbonTxt.text = (carbondioxide / 100).ToString("F") + "%";
+                        detailBioMonitorFoodTxt.text = (food / 100).ToString("F") + "%";
                     }
                     else
                     {
@@ -476,16 +476,16 @@ public partial class GameManager : MonoBehaviour {
                     // "25.00%".
                     pnlDetailTitle.text = tankMonitor.mod.title;
                     pnlDetailTxtRel.text = "--%";
-                    pnlDetailTankMonitorImg1.fillAmount = (float)oxygen / 10000;
-                    pnlDetailTankMonitorImg2.fillAmount = (float)food / 10000;
-                    pnlDetailTankMonitorImg3.fillAmount = (float)carbondioxide / 10000;
-                    pnlDetailTankMonitorImg4.fillAmount = (float)hydrogen / 10000;
-                    pnlDetailTankMonitorImg5.fillAmount = (float)water / 10000;
-                    pnlDetailTankMonitorTxt1.text = ((float)oxygen / 100).ToString("F") + "%";
-                    pnlDetailTankMonitorTxt2.text = ((float)food / 100).ToString("F") + "%";
-                    pnlDetailTankMonitorTxt3.text = ((float)carbondioxide / 100).ToString("F") + "%";
-                    pnlDetailTankMonitorTxt4.text = ((float)hydrogen / 100).ToString("F") + "%";
-                    pnlDetailTankMonitorTxt5.text = ((float)water / 100).ToString("F") + "%";
+                    pnlDetailTankMonitorImg1.fillAmount = oxygen / 10000;
+                    pnlDetailTankMonitorImg2.fillAmount = food / 10000;
+                    pnlDetailTankMonitorImg3.fillAmount = carbondioxide / 10000;
+                    pnlDetailTankMonitorImg4.fillAmount = hydrogen / 10000;
+                    pnlDetailTankMonitorImg5.fillAmount = water / 10000;
+                    pnlDetailTankMonitorTxt1.text = (oxygen / 100).ToString("F") + "%";
+                    pnlDetailTankMonitorTxt2.text = (food / 100).ToString("F") + "%";
+                    pnlDetailTankMonitorTxt3.text = (carbondioxide / 100).ToString("F") + "%";
+                    pnlDetailTankMonitorTxt4.text = (hydrogen / 100).ToString("F") + "%";
+                    pnlDetailTankMonitorTxt5.text = (water / 100).ToString("F") + "%";
                     break;
 
                 case "FUELCELLMONITOR":
@@ -740,9 +740,9 @@ public partial class GameManager : MonoBehaviour {
                         else detailSupportImg3.color = Color.green;
                         // Cryo health is on a 0..100 scale, so dividing by 100 gives the fill. For
                         // example, health 75 shows a 0.75 bar.
-                        detailSupportCryo1Img.fillAmount = (float)cryoChamber1.mod.health / 100;
-                        detailSupportCryo2Img.fillAmount = (float)cryoChamber2.mod.health / 100;
-                        detailSupportCryo3Img.fillAmount = (float)cryoChamber3.mod.health / 100;
+                        detailSupportCryo1Img.fillAmount = cryoChamber1.mod.health / 100;
+                        detailSupportCryo2Img.fillAmount = cryoChamber2.mod.health / 100;
+                        detailSupportCryo3Img.fillAmount = cryoChamber3.mod.health / 100;
                         detailSupportCryo1Txt.text = "" + cryoChamber1.mod.health;
                         detailSupportCryo2Txt.text = "" + cryoChamber2.mod.health;
                         detailSupportCryo3Txt.text = "" + cryoChamber3.mod.health;

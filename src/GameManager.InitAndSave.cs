@@ -81,22 +81,19 @@ public partial class GameManager : MonoBehaviour {
         detailSupportCryo2Txt1.text = cryoChamber2.mod.name;
         detailSupportCryo3Txt1.text = cryoChamber3.mod.name;
         SetInitialAnimStates();
-        // This local counter hides the float field of the same name, which holds the saved
-        // resource value. Only texture bytes are summed here.
-        int memory = 0;
+        int textureBytes = 0;
         object[] textures = Resources.FindObjectsOfTypeAll ( typeof( Texture ) );
-        foreach ( object o in textures ) {
-            Texture t = (Texture) o;
+        foreach ( Texture t in textures ) {
             // Only textures over 5,000,000 bytes are logged one by one, but every texture is added
             // to the total.
             if ( Profiler.GetRuntimeMemorySize ( t ) > 5000000 ) {
                 Debug.Log ( "Texture object " + t.name + " using: " + Profiler.GetRuntimeMemorySize ( t ) + "Bytes" );
             }
-            memory += Profiler.GetRuntimeMemorySize ( t );
+            textureBytes += Profiler.GetRuntimeMemorySize ( t );
         }
         // Bytes are turned into whole MiB with integer division. For example, 3,500,000 bytes is
         // logged as 3.
-        Debug.Log ( "#### Total Memory= " + memory / (1024 * 1024) + " ####" );
+        Debug.Log ( "#### Total Memory= " + textureBytes / (1024 * 1024) + " ####" );
         btnSaveTxt.text = GetDesc("SAVE_GAME", string.Empty);
         pnlDetailAnnTxt011.text = GetDesc("POWERPLANT1_TITLE", string.Empty);
         pnlDetailAnnTxt021.text = GetDesc("POWERPLANT2_TITLE", string.Empty);

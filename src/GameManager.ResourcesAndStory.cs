@@ -134,12 +134,12 @@ public partial class GameManager : MonoBehaviour {
     void UpdateOxygen()
     {
         oxygenDiff =
-            (4 * bioScale * ((float)o2Generator.mod.power * (float)o2Generator.multiplier / 100))
-            + (4 * bioScale * ((float)plantation.mod.power * (float)plantation.multiplier / 100))
-            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * (float)fuelCellMonitor.cell1))
-            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * (float)fuelCellMonitor.cell2))
-            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * (float)fuelCellMonitor.cell3))
-            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * (float)fuelCellMonitor.cell4))
+            (4 * bioScale * ((float)o2Generator.mod.power * o2Generator.multiplier / 100))
+            + (4 * bioScale * ((float)plantation.mod.power * plantation.multiplier / 100))
+            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * fuelCellMonitor.cell1))
+            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * fuelCellMonitor.cell2))
+            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * fuelCellMonitor.cell3))
+            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * fuelCellMonitor.cell4))
             - (1 * bioScale);
 
         if (hullDamageExist) 
@@ -170,7 +170,7 @@ public partial class GameManager : MonoBehaviour {
 
     void UpdateCarbonDioxide()
     {
-        carbonDiff = (1 * bioScale) - (4 * bioScale * ((float)plantation.mod.power * (float)plantation.multiplier / 100)) - (4 * bioScale * ((float)co2Reclaimer.mod.power * (float)co2Reclaimer.multiplier / 100));
+        carbonDiff = (1 * bioScale) - (4 * bioScale * ((float)plantation.mod.power * plantation.multiplier / 100)) - (4 * bioScale * ((float)co2Reclaimer.mod.power * co2Reclaimer.multiplier / 100));
         
         // A negative diff only scrubs while some CO2 remains. The 0..100 clamp is applied only on
         // this path.
@@ -199,7 +199,7 @@ public partial class GameManager : MonoBehaviour {
 
     void UpdateFood()
     {
-        foodDiff = (4 * bioScale * ((float)plantation.mod.power * (float)plantation.multiplier / 100)) - (1 * bioScale);
+        foodDiff = (4 * bioScale * ((float)plantation.mod.power * plantation.multiplier / 100)) - (1 * bioScale);
 
         if (foodDiff > 0)
         {
@@ -228,14 +228,14 @@ public partial class GameManager : MonoBehaviour {
     void UpdateWater()
     {
         waterDiff =
-            (1 * bioScale * ((float)fuelCellMonitor.mod.power * (float)fuelCellMonitor.cell1))
-            + (1 * bioScale * ((float)fuelCellMonitor.mod.power * (float)fuelCellMonitor.cell2))
-            + (1 * bioScale * ((float)fuelCellMonitor.mod.power * (float)fuelCellMonitor.cell3))
-            + (1 * bioScale * ((float)fuelCellMonitor.mod.power * (float)fuelCellMonitor.cell4))
-            + (4 * bioScale * ((float)co2Reclaimer.mod.power * (float)co2Reclaimer.multiplier / 100))
-            - (4 * bioScale * ((float)o2Generator.mod.power * (float)o2Generator.multiplier / 100))
+            (1 * bioScale * ((float)fuelCellMonitor.mod.power * fuelCellMonitor.cell1))
+            + (1 * bioScale * ((float)fuelCellMonitor.mod.power * fuelCellMonitor.cell2))
+            + (1 * bioScale * ((float)fuelCellMonitor.mod.power * fuelCellMonitor.cell3))
+            + (1 * bioScale * ((float)fuelCellMonitor.mod.power * fuelCellMonitor.cell4))
+            + (4 * bioScale * ((float)co2Reclaimer.mod.power * co2Reclaimer.multiplier / 100))
+            - (4 * bioScale * ((float)o2Generator.mod.power * o2Generator.multiplier / 100))
             - 4
-            - (1 * bioScale * ((float)plantation.mod.power * (float)plantation.multiplier / 100));
+            - (1 * bioScale * ((float)plantation.mod.power * plantation.multiplier / 100));
 
         water += waterDiff;
 
@@ -258,12 +258,12 @@ public partial class GameManager : MonoBehaviour {
     public void UpdateHydrogen()
     {
         hydrogenDiff =
-            (8 * bioScale * ((float)o2Generator.mod.power * (float)o2Generator.multiplier / 100))
-            - (4 * bioScale * ((float)co2Reclaimer.mod.power * (float)co2Reclaimer.multiplier / 100))
-            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * (float)fuelCellMonitor.cell1))
-            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * (float)fuelCellMonitor.cell2))
-            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * (float)fuelCellMonitor.cell3))
-            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * (float)fuelCellMonitor.cell4));
+            (8 * bioScale * ((float)o2Generator.mod.power * o2Generator.multiplier / 100))
+            - (4 * bioScale * ((float)co2Reclaimer.mod.power * co2Reclaimer.multiplier / 100))
+            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * fuelCellMonitor.cell1))
+            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * fuelCellMonitor.cell2))
+            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * fuelCellMonitor.cell3))
+            - (1 * bioScale * ((float)fuelCellMonitor.mod.power * fuelCellMonitor.cell4));
 
         hydrogen += hydrogenDiff;
         
@@ -1017,19 +1017,12 @@ public partial class GameManager : MonoBehaviour {
     int CalculateScore()
     {
         //310, 295, 105, -205
-        int cScore = currentScore1 * 310 + currentScore2 * 295 + currentScore3 * 105 - currentScore4 * 205;
-
-        return cScore;
+        return currentScore1 * 310 + currentScore2 * 295 + currentScore3 * 105 - currentScore4 * 205;
     }
 
     private void ExitGame(string message)
     {
         waitingResponse = true;
-
-        // Sound levels are read before the end screen is built and are saved with the language
-        // below.
-        float tmpSoundLevel = SoundManager.instance.levelSound;
-        float tmpMusicLevel = SoundManager.instance.levelMusic;
 
         ReportScore();
 
@@ -1084,8 +1077,8 @@ public partial class GameManager : MonoBehaviour {
         pnlOver.SetActive(true);
 
         PlayerPrefs.SetString("LANGUAGE", language);
-        PlayerPrefs.SetFloat("LEVEL_SOUND", tmpSoundLevel);
-        PlayerPrefs.SetFloat("LEVEL_MUSIC", tmpMusicLevel);
+        PlayerPrefs.SetFloat("LEVEL_SOUND", SoundManager.instance.levelSound);
+        PlayerPrefs.SetFloat("LEVEL_MUSIC", SoundManager.instance.levelMusic);
 
         // Set last, so CloseMessageBox sends the player back to scene 0.
         gameOver = true;

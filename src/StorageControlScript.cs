@@ -38,8 +38,8 @@ public class StorageControlScript{
 			// conspMemory has one extra entry.
 			mod.upgradeTotal = new int[]{ 60,120,180,300 };
 			mod.upgradeMemory = new float[]{ 17.5f,22.5f,27.5f,32.5f };
-			// Point and component costs are negative, so they are presumably added to a balance to
-			// spend it; the check, start and stop component values below are positive.
+			// Point and component costs are negative, because CheckResourceAvailibility adds them to
+			// the balance; the check, start and stop component values below are positive.
 			mod.upgradePoint = new float[]{ -600,-1800,-3200,-4800 };
 			mod.upgradeComponent = new int[]{ -75,-150,-225,-325 };
 			
