@@ -590,27 +590,21 @@ public partial class GameManager : MonoBehaviour {
 			// For id "ANN" with addon1 == 1, this loads "Sprites/addon_ANN_11", and otherwise
 			// "Sprites/addon_ANN_10". If no sprite is found, Resources.Load returns null and the
 			// Image falls back to its base sprite.
-			Sprite sp1 = Resources.Load<Sprite>("Sprites/addon_"+id+"_11");
-			pnlDetailAddonOp1Img.overrideSprite = sp1;
+			pnlDetailAddonOp1Img.overrideSprite = Resources.Load<Sprite>("Sprites/addon_"+id+"_11");
 		} else {
-			Sprite sp1 = Resources.Load<Sprite>("Sprites/addon_"+id+"_10");
-			pnlDetailAddonOp1Img.overrideSprite = sp1;
+			pnlDetailAddonOp1Img.overrideSprite = Resources.Load<Sprite>("Sprites/addon_"+id+"_10");
 		}
 		
 		if (addon2 == 1) {
-			Sprite sp2 = Resources.Load<Sprite>("Sprites/addon_"+id+"_21");
-			pnlDetailAddonOp2Img.overrideSprite = sp2;
+			pnlDetailAddonOp2Img.overrideSprite = Resources.Load<Sprite>("Sprites/addon_"+id+"_21");
 		} else {
-			Sprite sp2 = Resources.Load<Sprite>("Sprites/addon_"+id+"_20");
-			pnlDetailAddonOp2Img.overrideSprite = sp2;
+			pnlDetailAddonOp2Img.overrideSprite = Resources.Load<Sprite>("Sprites/addon_"+id+"_20");
 		}
 		
 		if (addon3 == 1) {
-			Sprite sp3 = Resources.Load<Sprite>("Sprites/addon_"+id+"_31");
-			pnlDetailAddonOp3Img.overrideSprite = sp3;
+			pnlDetailAddonOp3Img.overrideSprite = Resources.Load<Sprite>("Sprites/addon_"+id+"_31");
 		} else {
-			Sprite sp3 = Resources.Load<Sprite>("Sprites/addon_"+id+"_30");
-			pnlDetailAddonOp3Img.overrideSprite = sp3;
+			pnlDetailAddonOp3Img.overrideSprite = Resources.Load<Sprite>("Sprites/addon_"+id+"_30");
 		}
 	}
 	private void Addon1Click () {

@@ -332,9 +332,7 @@ public partial class GameManager : MonoBehaviour {
     void InitResources()
     {
         // The electricity pool starts from the combined charge of all three batteries.
-        int battery = battery1.mod.stored + battery2.mod.stored + battery3.mod.stored;
-
-        UpdateElectricity(battery);
+        UpdateElectricity(battery1.mod.stored + battery2.mod.stored + battery3.mod.stored);
 
         UpdateResources();
     }
