@@ -2,7 +2,7 @@
 /// Constant IDs for the online leaderboard and achievements. The names must match those used by the
 /// calls that report scores and unlock achievements.
 /// </summary>
-public static class GPGSIDs
+public static class GPGSIds
 {
     public const string leaderboard_quaser_leaderboard = "YOUR_LEADERBOARD_ID";
     /// <summary>

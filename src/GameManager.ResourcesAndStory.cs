@@ -999,13 +999,13 @@ public partial class GameManager : MonoBehaviour {
     void ReportScore()
     {
         System.Action<bool> reported = (bool success) => { };
-        Social.ReportScore(CalculateScore(), GPGSIDs.leaderboard_quaser_leaderboard, reported);
-        if (missionDay >= 5) Social.ReportProgress(GPGSIDs.achievement_survived_5_days, 100.0, reported);
-        if (missionDay >= 10) Social.ReportProgress(GPGSIDs.achievement_survived_10_days, 100.0, reported);
-        if (missionDay >= 20) Social.ReportProgress(GPGSIDs.achievement_survived_20_days, 100.0, reported);
-        if (missionDay >= 30) Social.ReportProgress(GPGSIDs.achievement_survived_30_days, 100.0, reported);
-        if (missionDay >= 40) Social.ReportProgress(GPGSIDs.achievement_survived_40_days, 100.0, reported);
-        if (missionDay >= finalDay) Social.ReportProgress(GPGSIDs.achievement_reached_hydra, 100.0, reported);
+        Social.ReportScore(CalculateScore(), GPGSIds.leaderboard_quaser_leaderboard, reported);
+        if (missionDay >= 5) Social.ReportProgress(GPGSIds.achievement_survived_5_days, 100.0, reported);
+        if (missionDay >= 10) Social.ReportProgress(GPGSIds.achievement_survived_10_days, 100.0, reported);
+        if (missionDay >= 20) Social.ReportProgress(GPGSIds.achievement_survived_20_days, 100.0, reported);
+        if (missionDay >= 30) Social.ReportProgress(GPGSIds.achievement_survived_30_days, 100.0, reported);
+        if (missionDay >= 40) Social.ReportProgress(GPGSIds.achievement_survived_40_days, 100.0, reported);
+        if (missionDay >= finalDay) Social.ReportProgress(GPGSIds.achievement_reached_hydra, 100.0, reported);
     }
 
     /// <summary>
