@@ -612,7 +612,7 @@ public partial class GameManager : MonoBehaviour
         else
         {
             txtElectricityGen.text = electricityGen.ToString();
-            double secPoints;
+            double shortfall;
             // A zero generation rate skips the division and counts as no shortfall, which leaves
             // the indicator yellow and the alarm off.
             if (electricityGen != 0)
@@ -622,10 +622,10 @@ public partial class GameManager : MonoBehaviour
                 // the stored charge lasts. Example: finalDay 50, missionDay 40, electricity 500,
                 // electricityGen -10 gives 10 + (-5) = 5, so the alarm sounds. Both operands are
                 // ints, so the division truncates.
-                secPoints = finalDay - missionDay + electricity / electricityGen / 10;
+                shortfall = finalDay - missionDay + electricity / electricityGen / 10;
             }
-            else { secPoints = 0; }
-            if (secPoints > 0) {
+            else { shortfall = 0; }
+            if (shortfall > 0) {
                 NavigationManager.instance.SoundAlarm(0);
                 txtElectricityGen.color = Color.red;
             }
