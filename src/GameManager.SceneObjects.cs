@@ -125,8 +125,6 @@ public partial class GameManager : MonoBehaviour {
 		co2Reclaimer = new CO2ReclaimerScript ();
 		animPlantation = btnPlantation.GetComponent<Animator>(); 
 		animO2Generator = btnO2Generator.GetComponent<Animator>(); 
-		// This field is named animCO2Reclaimer while its button is BtnCO2Reclaimer. Search for both
-		// spellings when renaming.
 		animCO2Reclaimer = btnCO2Reclaimer.GetComponent<Animator>(); 
 		btnPlantation.onClick.AddListener(BtnPlantationClick); btnO2Generator.onClick.AddListener(BtnO2GeneratorClick); btnCO2Reclaimer.onClick.AddListener(BtnCo2ReclaimerClick);
 
